@@ -21,10 +21,10 @@ public sealed class PhotoFilterRenderer : PostProcessEffectRenderer<PhotoFilter>
 	{
 		// Unlike the other effects here, there is no Shader.Find fallback.
 		shader = context.resources.shaders.photoFilter;
-		var sheet = context.propertySheets.Get(shader);
 
 		if (shader != null)
 		{
+			var sheet = context.propertySheets.Get(shader);
 			// The shader reads the flags as floats, 1 for on and 0 for off.
 			sheet.properties.SetFloat(P_Flag1, settings.isColorful.value ? 1 : 0);
 			sheet.properties.SetFloat(P_Flag2, settings.isGrey.value ? 1 : 0);

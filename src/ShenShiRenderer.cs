@@ -175,6 +175,11 @@ public sealed class ShenShiRenderer : PostProcessEffectRenderer<ShenShi>
 
 	public override void Release()
 	{
+		// The outline materials are made again by the next Render.
+		if (blueMat != null)
+			UnityEngine.Object.Destroy(blueMat);
+		if (redMat != null)
+			UnityEngine.Object.Destroy(redMat);
 		base.Release();
 	}
 }
