@@ -11,9 +11,9 @@ public sealed class PhotoFilterRenderer : PostProcessEffectRenderer<PhotoFilter>
 	private const string P_CONTRAST = "_CONTRAST";
 	private const string P_SATURATION = "_SATURATION";
 	
-	private const string P_Flag1 = "_IsColorful";
-	private const string P_Flag2 = "_IsGrey";
-	private const string P_Flag3 = "_IsTexture";
+	private const string P_IS_COLORFUL = "_IsColorful";
+	private const string P_IS_GREY = "_IsGrey";
+	private const string P_IS_TEXTURE = "_IsTexture";
 	private const string P_MASKTEX = "_MaskTex";
 	private const string P_MASKTEX_A = "_MaskTex_A";
 
@@ -26,9 +26,9 @@ public sealed class PhotoFilterRenderer : PostProcessEffectRenderer<PhotoFilter>
 		{
 			var sheet = context.propertySheets.Get(shader);
 			// The shader reads the flags as floats, 1 for on and 0 for off.
-			sheet.properties.SetFloat(P_Flag1, settings.isColorful.value ? 1 : 0);
-			sheet.properties.SetFloat(P_Flag2, settings.isGrey.value ? 1 : 0);
-			sheet.properties.SetFloat(P_Flag3, settings.isTexture.value ? 1 : 0);
+			sheet.properties.SetFloat(P_IS_COLORFUL, settings.isColorful.value ? 1 : 0);
+			sheet.properties.SetFloat(P_IS_GREY, settings.isGrey.value ? 1 : 0);
+			sheet.properties.SetFloat(P_IS_TEXTURE, settings.isTexture.value ? 1 : 0);
 
 			sheet.properties.SetFloat(P_R_RATIO, settings.R_RATIO.value);
 			sheet.properties.SetFloat(P_G_RATIO, settings.G_RATIO.value);
