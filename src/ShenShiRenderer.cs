@@ -57,7 +57,7 @@ public sealed class ShenShiRenderer : PostProcessEffectRenderer<ShenShi>
 	}
 	
 	//extensible for inner index in mat
-	private Vector4 GetUVTransform2()
+	private Vector4 GetFlippedUVTransform()
 	{
 		return FlipVector;
 	}
@@ -110,9 +110,9 @@ public sealed class ShenShiRenderer : PostProcessEffectRenderer<ShenShi>
 				// A destroyed renderer compares equal to null and is skipped.
 				if (kvp.Key != null && blueMat != null)
 				{
-					foreach (var point in kvp.Value)
+					foreach (var subMeshIndex in kvp.Value)
 					{
-						cmd.DrawRenderer(kvp.Key, blueMat, point);
+						cmd.DrawRenderer(kvp.Key, blueMat, subMeshIndex);
 					}
 				}
 			}
@@ -131,9 +131,9 @@ public sealed class ShenShiRenderer : PostProcessEffectRenderer<ShenShi>
 			{
 				if (kvp.Key != null && redMat != null)
 				{
-					foreach (var point in kvp.Value)
+					foreach (var subMeshIndex in kvp.Value)
 					{
-						cmd.DrawRenderer(kvp.Key, redMat, point);
+						cmd.DrawRenderer(kvp.Key, redMat, subMeshIndex);
 					}
 				}
 			}
@@ -159,7 +159,7 @@ public sealed class ShenShiRenderer : PostProcessEffectRenderer<ShenShi>
 			sheet.properties.SetFloat("_StartOffset", settings.startOffset);
 			// Reading xy as scale and zw as offset, this maps v to 1 - v, while the first blit's
 			// DefaultVector leaves UVs unchanged.
-			sheet.properties.SetVector(ShaderIDs.UVTransform, GetUVTransform2());
+			sheet.properties.SetVector(ShaderIDs.UVTransform, GetFlippedUVTransform());
 			
 			RuntimeUtilities.BlitFullscreenTriangle(cmd, context.source, context.destination, sheet, 0);
 		}
