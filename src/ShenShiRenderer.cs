@@ -151,7 +151,7 @@ public sealed class ShenShiRenderer : PostProcessEffectRenderer<ShenShi>
 			time += Time.deltaTime;
 			
 			//for slow start and end
-			var index = Mathf.FloorToInt(Mathf.Clamp01(time / settings.blurAnimLength) * 127);
+			var index = Mathf.FloorToInt(Mathf.Clamp01(time / settings.blurAnimLength) * (Spline.k_Precision - 1));
 			var blurSize = settings.curve.value.cachedData[index];
 			
 			sheet.properties.SetFloat("_BlurSize", blurSize);
